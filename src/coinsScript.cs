@@ -37,6 +37,7 @@ public class coinsScript : MonoBehaviour {
     {
      //credit coins for this player
      AddHealthToPlayer(player);
+     break;
     }
    }
   }
