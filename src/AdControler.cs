@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class AdControler : MonoBehaviour
 {
-   public static AdControler instanTt;
+   public static AdControler instance;
 
   private string androidGameID = "YOUR_ANDROID_GAME_ID";
   // Start is called before the first frame update
@@ -13,14 +13,14 @@ public class AdControler : MonoBehaviour
 
     // Only the first controller survives scene loads; later copies destroy themselves, so one
     // stays.
-    if(instanTt != null)
+    if(instance != null)
     {
       DestroyImmediate(this.gameObject);
     }
     else
     {
         DontDestroyOnLoad(this.gameObject);
-        instanTt = this; 
+        instance = this; 
     }
    
   }

@@ -60,7 +60,7 @@ public class GameOverScrn : MonoBehaviour
             }
             fader.Fade(UIFader.FADE.FadeOut, 0.5f, 0.5f);
 
-            AdControler.instanTt.showintersitial();
+            AdControler.instance.showintersitial();
 
             // Invoke counts scaled time, so this fires only while Time.timeScale is above zero;
             // the 0.3 s lets the fade start first.
@@ -93,7 +93,7 @@ public class GameOverScrn : MonoBehaviour
         PlayerPrefs.SetInt("SavedScene", curentScenIndex);
         SceneManager.LoadScene(0);
         // LoadScene finishes on the next frame, so this call still runs in the current frame.
-        AdControler.instanTt.showrewed();
+        AdControler.instance.showrewed();
     }
     public void HOMEpausse()
     {
@@ -105,7 +105,7 @@ public class GameOverScrn : MonoBehaviour
         // undone here.
         Time.timeScale = 1f;
         gameispussed = false;
-        AdControler.instanTt.showintersitial();
+        AdControler.instance.showintersitial();
     }
     public void OperUlr()
     {
@@ -131,7 +131,7 @@ public class GameOverScrn : MonoBehaviour
     }
     public void shhowred()
     {
-        AdControler.instanTt.showrewerdedvideo();
+        AdControler.instance.showrewerdedvideo();
     }
     public void REsum()
     {

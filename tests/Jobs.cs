@@ -18,7 +18,7 @@ public class Jobs
     {
         foreach (var g in Engine.objects.ToList()) UnityEngine.Object.Destroy(g);
         PlayerPrefs.DeleteAll();
-        AdControler.instanTt = null;
+        AdControler.instance = null;
         Advertisement.result = ShowResult.Finished;
         Console.SetOut(output);
         Scenes.Start();
@@ -80,9 +80,9 @@ public class Jobs
     [Fact]
     public void OneAdController()
     {
-        var first = AdControler.instanTt;
+        var first = AdControler.instance;
         Load(0);
-        Assert.Same(first, AdControler.instanTt);
+        Assert.Same(first, AdControler.instance);
         Assert.Single(Engine.objects, g => g.name == "Ads");
     }
 
