@@ -16,8 +16,8 @@ public class GameOverScrn : MonoBehaviour
     public UIFader fader;
     private bool restartInProgress = false;
     public int selected;
-    private int curentScenIndex;
-    private bool gameispussed = false;
+    private int currentSceneIndex;
+    private bool gameIsPaused = false;
 	public float speed = 3.5f;
 
     public int levelName;
@@ -82,15 +82,15 @@ public class GameOverScrn : MonoBehaviour
     void RestartScene()
     {
         restartInProgress = false;
-        curentScenIndex = SceneManager.GetActiveScene().buildIndex;
-        SceneManager.LoadScene(curentScenIndex);
+        currentSceneIndex = SceneManager.GetActiveScene().buildIndex;
+        SceneManager.LoadScene(currentSceneIndex);
     }
 	void HOME()
 	{
         restartInProgress = false;
-        curentScenIndex = SceneManager.GetActiveScene().buildIndex;
+        currentSceneIndex = SceneManager.GetActiveScene().buildIndex;
         // Saves the level being left so playyy can resume it later.
-        PlayerPrefs.SetInt("SavedScene", curentScenIndex);
+        PlayerPrefs.SetInt("SavedScene", currentSceneIndex);
         SceneManager.LoadScene(0);
         // LoadScene finishes on the next frame, so this call still runs in the current frame.
         AdControler.instance.showrewed();
@@ -98,13 +98,13 @@ public class GameOverScrn : MonoBehaviour
     public void HOMEpausse()
     {
         restartInProgress = false;
-        curentScenIndex = SceneManager.GetActiveScene().buildIndex;
-        PlayerPrefs.SetInt("SavedScene", curentScenIndex);
+        currentSceneIndex = SceneManager.GetActiveScene().buildIndex;
+        PlayerPrefs.SetInt("SavedScene", currentSceneIndex);
         SceneManager.LoadScene(0);
         // Time.timeScale is global and survives scene loads, so the 0 set by pausing must be
         // undone here.
         Time.timeScale = 1f;
-        gameispussed = false;
+        gameIsPaused = false;
         AdControler.instance.showintersitial();
     }
     public void OperUlr()
@@ -118,13 +118,13 @@ public class GameOverScrn : MonoBehaviour
     public void RE()
 	{
         GlobalAudioPlayer.PlaySFX("ButtonStart");
-        UIManager uIManager = FindObjectOfType<UIManager>();
-        if (uIManager)
+        UIManager uiManager = FindObjectOfType<UIManager>();
+        if (uiManager)
         {
-            uIManager.ShowMenu("pussed", false);
+            uiManager.ShowMenu("pussed", false);
             // Freezes physics and scaled-time updates until REsum sets the scale back to 1.
             Time.timeScale = 0;
-            gameispussed = true;
+            gameIsPaused = true;
 
         }
 
@@ -136,12 +136,12 @@ public class GameOverScrn : MonoBehaviour
     public void REsum()
     {
         GlobalAudioPlayer.PlaySFX("ButtonStart");
-        UIManager uIManager = FindObjectOfType<UIManager>();
-        if (uIManager)
+        UIManager uiManager = FindObjectOfType<UIManager>();
+        if (uiManager)
         {
-            uIManager.CloseMenu("pussed");
+            uiManager.CloseMenu("pussed");
             Time.timeScale = 1f;
-            gameispussed = false;
+            gameIsPaused = false;
 
 
         }
@@ -149,10 +149,10 @@ public class GameOverScrn : MonoBehaviour
 
     void UII()
     {
-        UIManager uIManager = FindObjectOfType<UIManager>();
-        if (uIManager)
+        UIManager uiManager = FindObjectOfType<UIManager>();
+        if (uiManager)
         {
-            uIManager.ShowMenu("HUD", false);
+            uiManager.ShowMenu("HUD", false);
 
         }
     }
@@ -167,11 +167,11 @@ public class GameOverScrn : MonoBehaviour
     void play()
     {
         GlobalAudioPlayer.PlaySFX("ButtonStart");
-        UIManager uIManager = FindObjectOfType<UIManager>();
-        if (uIManager)
+        UIManager uiManager = FindObjectOfType<UIManager>();
+        if (uiManager)
         {
-            uIManager.CloseMenu("Menu");
-            uIManager.ShowMenu("Level", false);
+            uiManager.CloseMenu("Menu");
+            uiManager.ShowMenu("Level", false);
         }
     }
     public void SelectPlayer0(GameObject playerPrefab)
@@ -194,15 +194,15 @@ public class GameOverScrn : MonoBehaviour
     
     public void playyy()
     {
-        ShopFrame uIManager = FindObjectOfType<ShopFrame>();
-        if (uIManager)
+        ShopFrame shopFrame = FindObjectOfType<ShopFrame>();
+        if (shopFrame)
         {
             
         }
         // Holds the chosen character, 0 to 3, and reads 0 when unset. Any other value selects
         // nobody and loads no scene.
-        int Shoop = PlayerPrefs.GetInt("Shoop");
-        if (Shoop == 0) 
+        int playerType = PlayerPrefs.GetInt("Shoop");
+        if (playerType == 0) 
         {
             SelectPlayer0(p0);
             sceneToContinue = PlayerPrefs.GetInt("SavedScene");
@@ -216,7 +216,7 @@ public class GameOverScrn : MonoBehaviour
                 SceneManager.LoadScene(1);
             }
         }
-        if (Shoop == 1)
+        if (playerType == 1)
         {
             SelectPlayer1(p1);
             sceneToContinue = PlayerPrefs.GetInt("SavedScene");
@@ -229,7 +229,7 @@ public class GameOverScrn : MonoBehaviour
                 SceneManager.LoadScene(1);
             }
         }
-        if (Shoop == 2)
+        if (playerType == 2)
         {
             SelectPlayer2(p2);
             sceneToContinue = PlayerPrefs.GetInt("SavedScene");
@@ -242,7 +242,7 @@ public class GameOverScrn : MonoBehaviour
                 SceneManager.LoadScene(1);
             }
         }
-        if (Shoop == 3)
+        if (playerType == 3)
         {
             SelectPlayer3(p3);
             sceneToContinue = PlayerPrefs.GetInt("SavedScene");
@@ -265,11 +265,11 @@ public class GameOverScrn : MonoBehaviour
     public void selectcaracter()
     {
         GlobalAudioPlayer.PlaySFX("ButtonStart");
-        UIManager uIManager = FindObjectOfType<UIManager>();
-        if (uIManager)
+        UIManager uiManager = FindObjectOfType<UIManager>();
+        if (uiManager)
         {
-            uIManager.CloseMenu("Menu");
-            uIManager.ShowMenu("CharacterSelection", false);
+            uiManager.CloseMenu("Menu");
+            uiManager.ShowMenu("CharacterSelection", false);
         }
 
     }
