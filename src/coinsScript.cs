@@ -36,14 +36,14 @@ public class coinsScript : MonoBehaviour {
     if (distance < pickUpRange)
     {
      //credit coins for this player
-     AddHealthToPlayer(player);
+     PickUpCoin(player);
      break;
     }
    }
   }
  }
 
- void AddHealthToPlayer(GameObject player)
+ void PickUpCoin(GameObject player)
  {
   // Every pickup credits a fixed 5 coins, whichever player reached it.
   CurrencyController.CreditBalance(5);
