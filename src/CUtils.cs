@@ -7,7 +7,7 @@ public static class CUtils
         return PlayerPrefs.GetInt("Shoop");
     }
 
-    public static bool Islevellock(int level)
+    public static bool IsLevelUnlocked(int level)
     {
         return level == 0 || PlayerPrefs.GetInt("level_unlocked_" + level) == 1;
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Level picker: each scroll page is a level. Here CUtils.Islevellock returning true is treated as
+/// Level picker: each scroll page is a level, and CUtils.IsLevelUnlocked tells which are
 /// unlocked.
 /// </summary>
 public class LevelSelected : MonoBehaviour
@@ -36,8 +36,8 @@ public class LevelSelected : MonoBehaviour
         //init scroll 
         for (int i = 0; i < scrollRect.content.childCount; i++)
         {
-            // The Image child is shown for levels Islevellock reports true.
-            scrollRect.content.GetChild(i).Find("Image").gameObject.SetActive(CUtils.Islevellock(i));
+            // The Image child is shown for unlocked levels.
+            scrollRect.content.GetChild(i).Find("Image").gameObject.SetActive(CUtils.IsLevelUnlocked(i));
         }
     }
 
@@ -59,7 +59,7 @@ public class LevelSelected : MonoBehaviour
         
 
 
-        bool unlock = CUtils.Islevellock(index);
+        bool unlock = CUtils.IsLevelUnlocked(index);
         buttonText.fontSize = unlock ? 30 : 36;
         button.image.sprite = unlock ? selectSprite : buySprite;
         rubyIcon.gameObject.SetActive(!unlock);
@@ -76,7 +76,7 @@ public class LevelSelected : MonoBehaviour
 
     public void SelectTypeClick()
     {
-        if (CUtils.Islevellock(snapScrollRect.index))
+        if (CUtils.IsLevelUnlocked(snapScrollRect.index))
         {
             CUtils.SetlevelUnlock(snapScrollRect.index);
             UpdateButton(snapScrollRect.index);

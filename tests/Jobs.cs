@@ -143,7 +143,7 @@ public class Jobs
         var level = OpenPicker();
         level.snapScrollRect.SetPage(5);
         level.SelectTypeClick();
-        Assert.Equal((399, false, "400"), (Coins, CUtils.Islevellock(5), Get<Text>("Text").text));
+        Assert.Equal((399, false, "400"), (Coins, CUtils.IsLevelUnlocked(5), Get<Text>("Text").text));
         CurrencyController.CreditBalance(1);
         level.SelectTypeClick();
         Assert.Equal((0, 5), (Coins, CUtils.GetLevel()));
