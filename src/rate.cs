@@ -28,11 +28,11 @@ public class rate : MonoBehaviour
 
         for (int i = 0; i < Stars.Length; i++)
         {
-            Stars[i].SetActive(((i + 1) <= (value + 1)) ? true : false);
+            Stars[i].SetActive((i + 1) <= (value + 1));
         }
 
         // Submit appears for any star index of 0 or more.
-        SubmiteButton.SetActive(((value + 1) > 0) ? true : false);
+        SubmiteButton.SetActive((value + 1) > 0);
     }
 
     public void Submite()
